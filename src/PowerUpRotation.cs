@@ -12,7 +12,7 @@ public class PowerUpRotation : MonoBehaviour {
  	// Update is called once per frame
 	void Update () {
 		if (reverse) {
-			transform.Rotate (new Vector3(0,0,1) * Time.deltaTime * rotationSpeed);
+			transform.Rotate (new Vector3(0,0,-1) * Time.deltaTime * rotationSpeed);
 		} else {
 			transform.Rotate (new Vector3(0,0,1) * Time.deltaTime * rotationSpeed);
 		}

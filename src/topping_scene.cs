@@ -435,6 +435,7 @@ public class topping_scene : MonoBehaviour {
 	}
 
 	void next_button(){
+		DontDestroyOnLoad(GameObject.Find("cupcake"));
 		AdManager.Instance.ShowAdMobInterstitial();
 		Application.LoadLevel(12);
 	}
