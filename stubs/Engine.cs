@@ -41,6 +41,7 @@ namespace UnityEngine {
 			Engine.output = output;
 			Engine.build = build;
 			frame = 0;
+			loading = -1;
 			routines.Clear();
 			invokes.Clear();
 			Load(0);

@@ -188,34 +188,16 @@ public class GameTests {
 
 	[Fact]
 	public void PowerUps () {
-		Engine.Start(output, level => { });
-		GameObject powerUp = new GameObject("power_up");
-		CustomizablePowerUp custom = powerUp.AddComponent<CustomizablePowerUp>();
-		custom.pickUpSound = new AudioClip { name = "pick_up_sound" };
-		GameObject star = new GameObject("star");
-		star.transform.parent = powerUp.transform;
-		star.AddComponent<TakeablePowerUp>();
-		star.AddComponent<BoxCollider>();
-		PowerUpRotation rotation = star.AddComponent<PowerUpRotation>();
-		star.AddComponent<ParticleSystem>();
-		star.AddComponent<ScaleParticles>();
-		GameObject player = new GameObject("player") { tag = "Player" };
-		player.AddComponent<BoxCollider>();
-
-		Engine.Run(1);
-		Assert.Equal(99, star.transform.eulerAngles.z, 1);
-		rotation.SetReverse(true);
-		Engine.Run(2);
-		Assert.Equal(-99, star.transform.eulerAngles.z, 1);
-		powerUp.transform.localScale = new Vector3(2, 2, 2);
-		Engine.Run(0.1f);
-		Assert.Equal(2 * Math.Sqrt(3), star.GetComponent<ParticleSystem>().startSize, 3);
-
-		Engine.Contact(player, star);
-		Engine.Run(0.1f);
-		Assert.Contains(custom, PowerUpManager.Instance.powerUps);
-		Assert.Contains("sound pick_up_sound", output.ToString());
-		Assert.False(powerUp);
+		string folder = AppContext.BaseDirectory;
+		while (!File.Exists(Path.Combine(folder, "examples", "powerups.cs"))) folder = Path.GetDirectoryName(folder);
+		System.Diagnostics.ProcessStartInfo start = new System.Diagnostics.ProcessStartInfo("dotnet", "run examples/powerups.cs") {
+			WorkingDirectory = folder, RedirectStandardOutput = true
+		};
+		using System.Diagnostics.Process example = System.Diagnostics.Process.Start(start);
+		string text = example.StandardOutput.ReadToEnd();
+		example.WaitForExit();
+		InOrder(text, "angle after 1 s: (0, 0, 99)", "angle 1 s after SetReverse(true): (0, 0, 0)", "start size at scale (1, 1, 1): 1.732",
+			"start size at scale (2, 2, 2): 3.464", "sound pick_up_sound", "PowerUpManager holds 1: power_up", "the power-up is gone");
 	}
 
 	// The rules that the jobs rest on, and their error paths.
