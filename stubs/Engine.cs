@@ -55,13 +55,15 @@ namespace UnityEngine {
 			for (int i = (int)Math.Round(seconds * FramesPerSecond); i > 0; i--) Frame();
 		}
 
+		// A touch comes within a frame, which then runs.
 		public static void Tap (GameObject g) {
 			Send(g, "OnMouseDown");
 			Send(g, "OnMouseUp");
 			Frame();
 		}
 
-		// Over nothing where target is null; the pointer is then put beside the object.
+		// Over nothing where target is null; the pointer is then put beside the object. The contact ends
+		// once the object is let go.
 		public static void Drag (GameObject g, GameObject target) {
 			Send(g, "OnMouseDown");
 			Input.mousePosition = target ? target.transform.position : g.transform.position + new Vector3(1, 1, 0);
