@@ -50,8 +50,6 @@ namespace UnityEngine {
 			GameObject g = target as GameObject ?? ((Component)target).gameObject;
 			g.kept = true;
 		}
-
-		public override string ToString () { return name; }
 	}
 
 	public class GameObject : Object {
@@ -178,7 +176,6 @@ namespace UnityEngine {
 	}
 
 	public class Collider : Component {
-		public bool enabled = true;
 	}
 
 	public class BoxCollider : Collider {
