@@ -1,6 +1,6 @@
 // Stand-ins for the ad SDKs that the game calls: AdMob (GoogleMobileAds.Api), Unity Ads
 // (UnityEngine.Advertisements), Heyzap, Chartboost (ChartboostSDK) and AppLovin. Ad services are not
-// rebuilt: an ad loads at once, and each ad shown is printed.
+// rebuilt: a requested ad arrives on the next frame, and each ad shown is printed.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -28,8 +28,10 @@ namespace GoogleMobileAds.Api {
 		protected bool loaded;
 
 		public void LoadAd (AdRequest request) {
-			loaded = true;
-			AdLoaded?.Invoke(this, EventArgs.Empty);
+			Engine.Later(() => {
+				loaded = true;
+				AdLoaded?.Invoke(this, EventArgs.Empty);
+			});
 		}
 
 		protected void Shown () {

@@ -1,8 +1,8 @@
 // Stand-in for the Unity player loop, which no package registry serves. Game time runs in fixed
-// frames, 30 a second: Start and Update on every enabled behaviour of every active object, then the
-// coroutines and Invokes that are due, then Destroy and LoadLevel take effect. The host (the start,
-// the tests, the example) builds the levels, runs the frames and passes on taps, drags and contacts;
-// what a player would see or hear comes out as lines of text.
+// frames, 30 a second: Start on every enabled behaviour of every active object that has not started,
+// then the frame's touch, then Update, then the coroutines and Invokes that are due, then Destroy and
+// LoadLevel take effect. The host (the start, the tests, the example) builds the levels, runs the
+// frames and passes on taps, drags and contacts; what a player would see or hear comes out as lines of text.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,6 +18,7 @@ namespace UnityEngine {
 		internal class Routine {
 			internal MonoBehaviour owner;
 			internal string name;
+			internal Action action;
 			internal IEnumerator steps;
 			internal int frame;
 			internal double at;
@@ -55,23 +56,25 @@ namespace UnityEngine {
 			for (int i = (int)Math.Round(seconds * FramesPerSecond); i > 0; i--) Frame();
 		}
 
-		// A touch comes within a frame, which then runs.
+		// A touch comes within a frame, after its Starts and before its Updates.
 		public static void Tap (GameObject g) {
-			Send(g, "OnMouseDown");
-			Send(g, "OnMouseUp");
-			Frame();
+			Frame(() => {
+				Send(g, "OnMouseDown");
+				Send(g, "OnMouseUp");
+			});
 		}
 
 		// Over nothing where target is null; the pointer is then put beside the object. The contact ends
 		// once the object is let go.
 		public static void Drag (GameObject g, GameObject target) {
-			Send(g, "OnMouseDown");
-			Input.mousePosition = target ? target.transform.position : g.transform.position + new Vector3(1, 1, 0);
-			Send(g, "OnMouseDrag");
-			if (target) Contact(g, target, "OnTriggerEnter");
-			Send(g, "OnMouseUp");
-			if (target) Contact(g, target, "OnTriggerExit");
-			Frame();
+			Frame(() => {
+				Send(g, "OnMouseDown");
+				Input.mousePosition = target ? target.transform.position : g.transform.position + new Vector3(1, 1, 0);
+				Send(g, "OnMouseDrag");
+				if (target) Contact(g, target, "OnTriggerEnter");
+				Send(g, "OnMouseUp");
+				if (target) Contact(g, target, "OnTriggerExit");
+			});
 		}
 
 		public static void Contact (GameObject a, GameObject b, string message = "OnTriggerEnter") {
@@ -97,11 +100,12 @@ namespace UnityEngine {
 			return g;
 		}
 
-		static void Frame () {
+		static void Frame (Action touch = null) {
 			frame++;
 			foreach (MonoBehaviour b in Behaviours()) {
 				if (!b.started) { b.started = true; Call(b, "Start"); }
 			}
+			touch?.Invoke();
 			foreach (MonoBehaviour b in Behaviours()) {
 				if (b.started) Call(b, "Update");
 			}
@@ -113,6 +117,7 @@ namespace UnityEngine {
 				if (now < r.at - 1e-6) continue;
 				invokes.Remove(r);
 				if (r.owner) Invoke(r.owner, r.name);
+				else r.action?.Invoke();
 			}
 			Flush();
 			if (loading < 0) return;
@@ -212,6 +217,11 @@ namespace UnityEngine {
 
 		internal static void Later (MonoBehaviour owner, string name, float time) {
 			invokes.Add(new Routine { owner = owner, name = name, at = now + time });
+		}
+
+		// For what an outside service delivers on the next frame.
+		internal static void Later (Action action) {
+			invokes.Add(new Routine { action = action, at = now + 1f / FramesPerSecond });
 		}
 	}
 }

@@ -182,7 +182,7 @@ public class GameTests {
 		ads.ShowApplovinAd();
 		ads.ShowMediationTest();
 		AdManager.Instance.ShowAdMobInterstitial();
-		InOrder(output.ToString(), "ad AdMob banner shown", "ad Unity ad shown", "ad Heyzap interstitial shown", "ad Chartboost interstitial shown",
+		InOrder(output.ToString(), "ad AdMob banner shown", "AdMob ad loaded", "ad Unity ad shown", "ad Heyzap interstitial shown", "ad Chartboost interstitial shown",
 			"ad AppLovin interstitial shown", "ad Heyzap mediation test suite shown", "ad AdMob interstitial shown", "AdMob ad opened", "AdMob ad closed");
 	}
 
@@ -204,7 +204,7 @@ public class GameTests {
 
 	[Fact]
 	public void ATapBeforeTheMenuButtonsArriveDoesNothing () {
-		Assert.DoesNotContain("level 1", Play(0, "wait 1\ntap play_button\ntap rate_us_button\nwait 0.1"));
+		Assert.DoesNotContain("level 1", Play(0, "tap play_button\nwait 1\ntap play_button\ntap rate_us_button\nwait 0.1"));
 		Assert.DoesNotContain("url", output.ToString());
 	}
 
@@ -252,7 +252,10 @@ public class GameTests {
 	[Fact]
 	public void AnInterstitialShowsOnlyWhenLoadedElseOneIsLoaded () {
 		Play(0, "wait 0.1");
-		for (int i = 0; i < 3; i++) AdManager.Instance.ShowAdMobInterstitial();
+		for (int i = 0; i < 3; i++) {
+			AdManager.Instance.ShowAdMobInterstitial();
+			Engine.Run(0.1f);
+		}
 		Assert.Equal(2, output.ToString().Split("ad AdMob interstitial shown").Length - 1);
 	}
 }
