@@ -31,7 +31,7 @@ namespace GoogleMobileAds.Api {
 			Engine.Later(() => {
 				loaded = true;
 				AdLoaded?.Invoke(this, EventArgs.Empty);
-			});
+			}, 1f / Engine.FramesPerSecond);
 		}
 
 		protected void Shown () {

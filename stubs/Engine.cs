@@ -116,8 +116,7 @@ namespace UnityEngine {
 			foreach (Routine r in invokes.ToArray()) {
 				if (now < r.at - 1e-6) continue;
 				invokes.Remove(r);
-				if (r.owner) Invoke(r.owner, r.name);
-				else r.action?.Invoke();
+				r.action();
 			}
 			Flush();
 			if (loading < 0) return;
@@ -215,13 +214,8 @@ namespace UnityEngine {
 			r.at = now + (r.steps.Current is WaitForSeconds wait ? wait.seconds : 0);
 		}
 
-		internal static void Later (MonoBehaviour owner, string name, float time) {
-			invokes.Add(new Routine { owner = owner, name = name, at = now + time });
-		}
-
-		// For what an outside service delivers on the next frame.
-		internal static void Later (Action action) {
-			invokes.Add(new Routine { action = action, at = now + 1f / FramesPerSecond });
+		internal static void Later (Action action, float time) {
+			invokes.Add(new Routine { action = action, at = now + time });
 		}
 	}
 }

@@ -166,7 +166,9 @@ namespace UnityEngine {
 			foreach (Engine.Routine r in Engine.routines.FindAll(r => r.owner == this && r.name == methodName)) Engine.Stop(r);
 		}
 
-		public void Invoke (string methodName, float time) { Engine.Later(this, methodName, time); }
+		public void Invoke (string methodName, float time) {
+			Engine.Later(() => { if (this) Engine.Invoke(this, methodName); }, time);
+		}
 
 		public static void print (object message) { Engine.Say(message.ToString()); }
 	}
