@@ -28,6 +28,11 @@ public class AdManager : MonoBehaviour {
 	}
     void Awake()
     {
+		if (instance != null && instance != this)
+		{
+			Destroy(gameObject);
+			return;
+		}
 		LoadInterstial ();
 
 		AdRequest request = new AdRequest.Builder().Build();
@@ -50,6 +55,8 @@ public class AdManager : MonoBehaviour {
 	}
 	void LoadInterstial()
 	{
+		if (interstitial != null)
+			interstitial.Destroy();
 		interstitial = new InterstitialAd(Admobeinter);
 		AdRequest request = new AdRequest.Builder().Build();
 		interstitial.LoadAd (request);
@@ -72,6 +79,11 @@ public class AdManager : MonoBehaviour {
 	}
 	public void ShowAdMobBanner()
 	{
+		if (bannerView == null)
+		{
+			bannerView = new BannerView(adMobId, AdSize.SmartBanner, AdPosition.Top);
+			bannerView.LoadAd(new AdRequest.Builder().Build());
+		}
 		bannerView.Show();
 	
 	}
@@ -80,6 +92,7 @@ public class AdManager : MonoBehaviour {
 	{
 		bannerView.Hide();
 		bannerView.Destroy();
+		bannerView = null;
 		
 	}
 	public void ShowAdMobInterstitial()

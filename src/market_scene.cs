@@ -4,8 +4,8 @@ using System.Collections;
 public class market_scene : MonoBehaviour {
 	
 	void Start () {
-        iTween.RotateTo(GameObject.Find("tyre1"), iTween.Hash("z", -720f, "time", 2.0f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
-        iTween.RotateTo(GameObject.Find("tyre2"), iTween.Hash("z", -720f, "time", 2.0f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
+        iTween.RotateAdd(GameObject.Find("tyre1"), iTween.Hash("z", -720f, "time", 2.0f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
+        iTween.RotateAdd(GameObject.Find("tyre2"), iTween.Hash("z", -720f, "time", 2.0f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
         iTween.MoveTo(GameObject.Find("car"), iTween.Hash("x", -2.837744f, "time", 1.5f, "easetype", iTween.EaseType.linear, "oncomplete", "Start_action", "oncompletetarget", gameObject));
     }
 

@@ -25,13 +25,20 @@ namespace GoogleMobileAds.Api {
 	public class AdView {
 		public event EventHandler<EventArgs> AdLoaded, AdOpened, AdClosing, AdClosed, AdLeftApplication;
 		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
-		protected bool loaded;
+		protected bool loaded, destroyed;
 
 		public void LoadAd (AdRequest request) {
 			Engine.Later(() => {
+				if (destroyed) return;
 				loaded = true;
 				AdLoaded?.Invoke(this, EventArgs.Empty);
 			}, 1f / Engine.FramesPerSecond);
+		}
+
+		// A destroyed ad is gone: it loads and shows no more.
+		public void Destroy () {
+			destroyed = true;
+			Engine.Say("ad AdMob " + (this is BannerView ? "banner" : "interstitial") + " destroyed");
 		}
 
 		protected void Shown () {
@@ -57,9 +64,8 @@ namespace GoogleMobileAds.Api {
 
 	public class BannerView : AdView {
 		public BannerView (string adUnitId, AdSize adSize, AdPosition position) { }
-		public void Show () { Engine.Say("ad AdMob banner shown"); }
+		public void Show () { if (!destroyed) Engine.Say("ad AdMob banner shown"); }
 		public void Hide () { Engine.Say("ad AdMob banner hidden"); }
-		public void Destroy () { Engine.Say("ad AdMob banner destroyed"); }
 	}
 }
 

@@ -17,7 +17,7 @@ public class iTween : MonoBehaviour {
 	string kind;
 	Hashtable args;
 	float elapsed;
-	bool running;
+	bool running, add;
 	Vector3 from, to;
 
 	public static Hashtable Hash (params object[] args) {
@@ -30,6 +30,8 @@ public class iTween : MonoBehaviour {
 
 	public static void RotateTo (GameObject target, Hashtable args) { Launch(target, "rotate", args); }
 
+	public static void RotateAdd (GameObject target, Hashtable args) { Launch(target, "rotate", args).add = true; }
+
 	public static void ScaleTo (GameObject target, Hashtable args) { Launch(target, "scale", args); }
 
 	public static void ShakeScale (GameObject target, Hashtable args) { Launch(target, "shake", args); }
@@ -40,11 +42,12 @@ public class iTween : MonoBehaviour {
 	}
 
 	// A new tween of the same kind replaces the running one.
-	static void Launch (GameObject target, string kind, Hashtable args) {
+	static iTween Launch (GameObject target, string kind, Hashtable args) {
 		foreach (Component c in target.components) if (c is iTween t && t.kind == kind) Destroy(t);
 		iTween tween = target.AddComponent<iTween>();
 		tween.kind = kind;
 		tween.args = args;
+		return tween;
 	}
 
 	float Number (string key, float otherwise) {
@@ -75,10 +78,12 @@ public class iTween : MonoBehaviour {
 		if (!running) {
 			running = true;
 			from = current;
-			// The shake's amounts; otherwise the axes given, the others staying as found. The levels
-			// carry no path nodes, so a move along a path keeps the object where it is.
-			to = kind == "shake" ? new Vector3() : from;
+			// The shake's and RotateAdd's amounts; otherwise the axes given, the others staying as found.
+			// The levels carry no path nodes, so a move along a path keeps the object where it is.
+			to = kind == "shake" || add ? new Vector3() : from;
 			to = new Vector3(Number("x", to.x), Number("y", to.y), Number("z", to.z));
+			if (add) to = from + to;
+			else if (kind == "rotate") to = new Vector3(Shortest(from.x, to.x), Shortest(from.y, to.y), Shortest(from.z, to.z));
 		}
 		float t = (elapsed - delay) / time;
 		if (t < 1 - 1e-4f) {
@@ -107,6 +112,12 @@ public class iTween : MonoBehaviour {
 		}
 		Vector3 amount = Vector3.Scale(to, new Vector3(Shake(), Shake(), Shake()));
 		current = from + amount * (1 - e);
+	}
+
+	// As iTween does, RotateTo goes the short way round where the angle given is over half a turn away.
+	static float Shortest (float from, float to) {
+		if (to - from < -180) return to + 360;
+		return to - from > 180 ? to - 360 : to;
 	}
 
 	static float Shake () { return (float)shaking.NextDouble() * 2 - 1; }
