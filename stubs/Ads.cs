@@ -25,20 +25,13 @@ namespace GoogleMobileAds.Api {
 	public class AdView {
 		public event EventHandler<EventArgs> AdLoaded, AdOpened, AdClosing, AdClosed, AdLeftApplication;
 		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
-		protected bool loaded, destroyed;
+		protected bool loaded;
 
 		public void LoadAd (AdRequest request) {
 			Engine.Later(() => {
-				if (destroyed) return;
 				loaded = true;
 				AdLoaded?.Invoke(this, EventArgs.Empty);
 			}, 1f / Engine.FramesPerSecond);
-		}
-
-		// A destroyed ad is gone: it loads and shows no more.
-		public void Destroy () {
-			destroyed = true;
-			Engine.Say("ad AdMob " + (this is BannerView ? "banner" : "interstitial") + " destroyed");
 		}
 
 		protected void Shown () {
@@ -53,6 +46,8 @@ namespace GoogleMobileAds.Api {
 
 		public bool IsLoaded () { return loaded; }
 
+		public void Destroy () { Engine.Say("ad AdMob interstitial destroyed"); }
+
 		// A shown interstitial is not ready again until it is loaded again.
 		public void Show () {
 			if (!loaded) return;
@@ -62,10 +57,13 @@ namespace GoogleMobileAds.Api {
 		}
 	}
 
+	// A destroyed banner shows no more.
 	public class BannerView : AdView {
+		bool destroyed;
 		public BannerView (string adUnitId, AdSize adSize, AdPosition position) { }
 		public void Show () { if (!destroyed) Engine.Say("ad AdMob banner shown"); }
 		public void Hide () { Engine.Say("ad AdMob banner hidden"); }
+		public void Destroy () { destroyed = true; Engine.Say("ad AdMob banner destroyed"); }
 	}
 }
 

@@ -83,7 +83,6 @@ public class iTween : MonoBehaviour {
 			to = kind == "shake" || add ? new Vector3() : from;
 			to = new Vector3(Number("x", to.x), Number("y", to.y), Number("z", to.z));
 			if (add) to = from + to;
-			else if (kind == "rotate") to = new Vector3(Shortest(from.x, to.x), Shortest(from.y, to.y), Shortest(from.z, to.z));
 		}
 		float t = (elapsed - delay) / time;
 		if (t < 1 - 1e-4f) {
@@ -112,12 +111,6 @@ public class iTween : MonoBehaviour {
 		}
 		Vector3 amount = Vector3.Scale(to, new Vector3(Shake(), Shake(), Shake()));
 		current = from + amount * (1 - e);
-	}
-
-	// As iTween does, RotateTo goes the short way round where the angle given is over half a turn away.
-	static float Shortest (float from, float to) {
-		if (to - from < -180) return to + 360;
-		return to - from > 180 ? to - 360 : to;
 	}
 
 	static float Shake () { return (float)shaking.NextDouble() * 2 - 1; }
