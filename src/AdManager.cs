@@ -63,12 +63,15 @@ public class AdManager : MonoBehaviour {
 	}
 	void RegisterAdMobEvents()
 	{
-		bannerView.AdLoaded += AdMobEventHandler.HandleAdLoaded;
-		bannerView.AdFailedToLoad += AdMobEventHandler.HandleAdFailedToLoad;
-		bannerView.AdOpened += AdMobEventHandler.HandleAdOpened;
-		bannerView.AdClosing += AdMobEventHandler.HandleAdClosing;
-		bannerView.AdClosed += AdMobEventHandler.HandleAdClosed;
-		bannerView.AdLeftApplication += AdMobEventHandler.HandleAdLeftApplication;
+		if (bannerView != null)
+		{
+			bannerView.AdLoaded += AdMobEventHandler.HandleAdLoaded;
+			bannerView.AdFailedToLoad += AdMobEventHandler.HandleAdFailedToLoad;
+			bannerView.AdOpened += AdMobEventHandler.HandleAdOpened;
+			bannerView.AdClosing += AdMobEventHandler.HandleAdClosing;
+			bannerView.AdClosed += AdMobEventHandler.HandleAdClosed;
+			bannerView.AdLeftApplication += AdMobEventHandler.HandleAdLeftApplication;
+		}
 
 		interstitial.AdLoaded += AdMobEventHandler.HandleAdLoaded;
 		interstitial.AdFailedToLoad += AdMobEventHandler.HandleAdFailedToLoad;

@@ -185,13 +185,15 @@ public class GameTests {
 		InOrder(output.ToString(), "ad AdMob banner shown", "AdMob ad loaded", "ad Unity ad shown", "ad Heyzap interstitial shown", "ad Chartboost interstitial shown",
 			"ad AppLovin interstitial shown", "ad Heyzap mediation test suite shown", "ad AdMob interstitial shown", "AdMob ad opened", "AdMob ad closed");
 
-		// A hidden banner shows again, and level 0 loaded again requests no ads of its own.
+		// With the banner hidden an interstitial still loads, a hidden banner shows again,
+		// and level 0 loaded again requests no ads of its own.
 		int before = output.ToString().Length;
 		AdManager.Instance.HideAdMobBanner();
+		AdManager.Instance.ShowAdMobInterstitial();
 		AdManager.Instance.ShowAdMobBanner();
 		Application.LoadLevel(0);
 		string again = Then("wait 0.1").Substring(before);
-		InOrder(again, "ad AdMob banner destroyed", "ad AdMob banner shown", "level 0 main_menu", "ad AdMob banner shown");
+		InOrder(again, "ad AdMob banner destroyed", "ad AdMob interstitial destroyed", "ad AdMob banner shown", "level 0 main_menu", "ad AdMob banner shown");
 		Assert.DoesNotContain("AdMob ad loaded", again);
 	}
 
