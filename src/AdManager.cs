@@ -39,7 +39,6 @@ public class AdManager : MonoBehaviour {
 
         bannerView = new BannerView(adMobId, AdSize.SmartBanner, AdPosition.Top);
         // Load the banner with the request.
-        request = new AdRequest.Builder().Build();
         bannerView.LoadAd(request);
 
 		RegisterAdMobEvents();
